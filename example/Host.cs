@@ -76,7 +76,7 @@ public static class Host
     /// The object's position, scale, z angle, parent and child count, then what its sprite,
     /// button, audio and particles show.
     /// </summary>
-    public static string Show(string name)
+    static string Show(string name)
     {
         GameObject o = GameObject.Find(name);
         if (o == null)
