@@ -36,14 +36,19 @@ public abstract class HostTest
         Play($"down {name}\nmove {x} {y} 20\nup");
     }
 
+    protected static void DragOnto(string name, string target)
+    {
+        Drag(name, At(target).position.x, At(target).position.y);
+    }
+
     /// <summary>
-    /// Holds the tool over each point long enough for a brush to clean it.
+    /// Holds the tool over each dust, first to last, long enough for a brush to clean it.
     /// </summary>
-    protected static void Brush(string tool, params float[] points)
+    protected static void Brush(string tool, string dust, int first, int last)
     {
         Play("down " + tool);
-        for (int i = 0; i < points.Length; i += 2)
-            Play($"move {points[i]} {points[i + 1]} 10\nwait 2.2");
+        for (int i = first; i <= last; i++)
+            Play($"move {At(dust + i).position.x} {At(dust + i).position.y} 10\nwait 2.2");
         Play("up");
     }
 

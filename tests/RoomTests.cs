@@ -6,9 +6,6 @@ using Xunit;
 /// </summary>
 public class RoomTests : HostTest
 {
-    static readonly float[] FirstRoomDusts = { 0.44f, -0.945f, 2.065f, -1.03f, -1.3185f, -0.109f, -3.7775f, -0.2345f, 0.0845f, -0.0835f, -3.94f, -1.495f, -2.47f, -1.035f };
-    static readonly float[] KitchenDusts = { 2.78f, -2.255f, 1.8345f, -1.3785f, -0.446f, -1.3835f, -0.927f, -2.506f, 0.604f, -2.5875f, 1.28f, 0.8325f, 4.1005f, 0.4335f, -3.5535f, 0.341f };
-
     static void FirstRoomWrappers()
     {
         Play("scene 2\nwait 0.6");
@@ -41,7 +38,7 @@ public class RoomTests : HostTest
         Assert.Equal(1f, Sprite("Arrow7").color.a);
         Assert.True(GameObject.Find("Brush").GetComponent<AudioSource>().isPlaying);
         Play("up");
-        Brush("Brush", FirstRoomDusts);
+        Brush("Brush", "Dust", 1, 7);
         Assert.Equal(7, At("AllDusts").childCount);
         NextOpens("Box2");
     }
@@ -54,11 +51,11 @@ public class RoomTests : HostTest
         Assert.Equal(8, At("Baskit2").childCount);
         Assert.Equal(new Vector3(-2.11176f, -2.12f, 0), At("Door1").position);
         for (int i = 1; i <= 8; i++)
-            Drag("Door" + i, -3.6f + 0.95f * (i - 1), 0.6f);
+            DragOnto("Door" + i, "DoorSet" + i);
         Assert.Equal(8, At("Bg").childCount);
         Assert.Equal(1f, Sprite("DoorSet8").color.a);
         Play("wait 2");
-        Brush("Brush", KitchenDusts);
+        Brush("Brush", "Dust", 1, 8);
         Assert.Equal(8, At("DD").childCount);
         NextOpens("Box4");
     }

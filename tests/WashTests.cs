@@ -6,20 +6,18 @@ using Xunit;
 /// </summary>
 public class WashTests : HostTest
 {
-    static readonly float[] WallDusts = { -1.115f, -1.165f, 0.5955f, -0.001f, 3.3815f, -1.365f, -0.308f, -1.219f, 3.8295f, -2.502f, 4.274f, -1.5555f, -1.067f, -0.2195f, 1.634f, -1.0015f };
-    static readonly float[] OutlineArrows = { 1.26615f, 0.5007471f, 1.393856f, 1.093965f, -1.244385f, 1.079116f, -1.967884f, 1.079116f, -1.235572f, 0.4542992f, -4.572326f, 0.9125656f };
-
     /// <summary>
-    /// Holds the soap and moves it back and forth across each dust, strokes times.
+    /// Holds the soap and moves it back and forth across each dust, first to last, strokes times.
     /// </summary>
-    static void Scrub(int strokes, params float[] points)
+    static void Scrub(int strokes, int first, int last)
     {
         Play("down Soap");
-        for (int i = 0; i < points.Length; i += 2)
+        for (int i = first; i <= last; i++)
         {
-            Play($"move {points[i]} {points[i + 1]} 10");
+            Vector3 dust = At("Dust" + i).position;
+            Play($"move {dust.x} {dust.y} 10");
             for (int k = 0; k < strokes; k++)
-                Play($"move {points[i] - 0.25f} {points[i + 1]} 15\nmove {points[i] + 0.25f} {points[i + 1]} 15");
+                Play($"move {dust.x - 0.25f} {dust.y} 15\nmove {dust.x + 0.25f} {dust.y} 15");
         }
         Play("up");
     }
@@ -34,11 +32,11 @@ public class WashTests : HostTest
         Assert.Equal(new Vector3(4.2f, 2.6f, 0), At("Viper").position);
 
         for (int i = 1; i <= 6; i++)
-            Drag("ItemS" + i, -4f + 1.6f * (i - 1), 1.2f);
+            DragOnto("ItemS" + i, "Item" + i);
         Assert.Equal(6, At("Bg").childCount);
         Assert.Equal(1f, Sprite("Item6").color.a);
         Play("wait 1.5");
-        Brush("Brush", WallDusts);
+        Brush("Brush", "WDust", 1, 8);
         Assert.Equal(8, At("DD").childCount);
 
         // Held still, the soap does not scrub.
@@ -47,7 +45,7 @@ public class WashTests : HostTest
         float alpha = Sprite("Dust1").color.a;
         Play("wait 1\nup");
         Assert.Equal(alpha, Sprite("Dust1").color.a);
-        Scrub(1, -0.2775f, -2.2405f, 1.1775f, -2.6905f, 2.6015f, -2.607f, -1.7f, -2.588f);
+        Scrub(1, 1, 4);
         Assert.Equal(12, At("DD").childCount);
         Assert.True(At("RemBubble").childCount > 0);
         NextOpens("Box3");
@@ -68,18 +66,18 @@ public class WashTests : HostTest
     public void ShopPlaysFromItemsSoapAndBrushToLevelSelect()
     {
         Play("scene 5\nwait 0.1\ndown LrgItem1");
-        Assert.Equal(new Vector3(OutlineArrows[0], OutlineArrows[1], 0), At("Arrow").position);
+        Assert.Equal(new Vector3(1.26615f, 0.5007471f, 0), At("Arrow").position);
         Assert.Equal(1f, Sprite("Arrow").color.a);
         Play("up");
         Assert.Equal(0f, Sprite("Arrow").color.a);
         for (int i = 1; i <= 6; i++)
-            Drag("LrgItem" + i, OutlineArrows[2 * i - 2], OutlineArrows[2 * i - 1] - 0.5f);
+            DragOnto("LrgItem" + i, "SmallItem" + i);
         Assert.Equal(6, At("Bg").childCount);
         Play("wait 1.5");
-        Scrub(9, -2.01f, -2.13f, 1.715f, -1.71f, 0.17f, -2.77f);
+        Scrub(9, 1, 3);
         Assert.Equal(3, At("DD").childCount);
         Play("wait 2.5");
-        Brush("Brush", -1.025f, -1.47f, 0.427f, -1.441f, 3.2185f, -2.7165f);
+        Brush("Brush", "Dust", 4, 6);
         Assert.Equal(6, At("DD").childCount);
         NextOpens("Box5");
     }
