@@ -84,6 +84,20 @@ public static class Scenes
         }
     }
 
+    // What the bathroom and the shop share: the room, the holder of cleaned dust, the bubbles, the
+    // brush and soap off screen, and the wiper, which is returned for its drag script.
+    static GameObject WashKit()
+    {
+        Sprite("Bg", 0, 0);
+        new GameObject("DD");
+        new GameObject("RemBubble");
+        Sprite("Bubbles", 0, 6f);
+        new GameObject("Bubble").AddComponent<ParticleSystem>();
+        Sound(Sprite("Brush", -6f, -2.4f));
+        Sound(Sprite("Soap", -6f, -1.2f));
+        return Sound(Sprite("Viper", 4.2f, 2.6f));
+    }
+
     static void Menu()
     {
         // The menu waits away from the origin until the logo, or MainMenu itself, brings it there.
@@ -135,18 +149,11 @@ public static class Scenes
     {
         GameObject bath = new GameObject("BathRoom");
         Level(bath);
-        Sprite("Bg", 0, 0);
-        new GameObject("DD");
-        new GameObject("RemBubble");
-        Sprite("Bubbles", 0, 6f);
-        new GameObject("Bubble").AddComponent<ParticleSystem>();
+        WashKit().AddComponent<DragBath>();
         Dusts("WDust", 1, "Arrow", 0, new[] { -1.115f, -1.165f, 0.5955f, -0.001f, 3.3815f, -1.365f, -0.308f, -1.219f, 3.8295f, -2.502f, 4.274f, -1.5555f, -1.067f, -0.2195f, 1.634f, -1.0015f });
         Dusts("Dust", 1, null, 0, new[] { -0.2775f, -2.2405f, 1.1775f, -2.6905f, 2.6015f, -2.607f, -1.7f, -2.588f });
         Row("ItemS", 6, -4.4f, 2.6f, 1.2f);
         Row("Item", 6, -4f, 1.2f, 1.6f);
-        Sound(Sprite("Brush", -6f, -2.4f));
-        Sound(Sprite("Soap", -6f, -1.2f));
-        Sound(Sprite("Viper", 4.2f, 2.6f)).AddComponent<DragBath>();
         bath.AddComponent<BathRoom>();
     }
 
@@ -179,11 +186,7 @@ public static class Scenes
     {
         GameObject shop = new GameObject("ShopWash");
         Level(shop);
-        Sprite("Bg", 0, 0);
-        new GameObject("DD");
-        new GameObject("RemBubble");
-        Sprite("Bubbles", 0, 6f);
-        new GameObject("Bubble").AddComponent<ParticleSystem>();
+        WashKit().AddComponent<DragShop>();
         Sprite("Arrow", 0, 0).AddComponent<ArrowEffect>();
         Dusts("Dust", 1, "Arrow", 0, new[] { -2.01f, -2.13f, 1.715f, -1.71f, 0.17f, -2.77f });
         Dusts("Dust", 4, null, 0, new[] { -1.025f, -1.47f, 0.427f, -1.441f, 3.2185f, -2.7165f });
@@ -192,9 +195,6 @@ public static class Scenes
         float[] arrowAt = { 1.26615f, 0.5007471f, 1.393856f, 1.093965f, -1.244385f, 1.079116f, -1.967884f, 1.079116f, -1.235572f, 0.4542992f, -4.572326f, 0.9125656f };
         for (int i = 1; i <= 6; i++)
             Sprite("SmallItem" + i, arrowAt[2 * i - 2], arrowAt[2 * i - 1] - 0.5f);
-        Sound(Sprite("Brush", -6f, -2.4f));
-        Sound(Sprite("Soap", -6f, -1.2f));
-        Sound(Sprite("Viper", 4.2f, 2.6f)).AddComponent<DragShop>();
         shop.AddComponent<ShopWash>();
     }
 
