@@ -54,8 +54,8 @@ public class BathRoom : MonoBehaviour
             iTween.MoveTo(GameObject.Find("Brush"), iTween.Hash("x", -4.2f, "y", -2.4f, "time", 1f, "delay", 0f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "BrushD", "oncompletetarget", this.gameObject));
             items = false;
         }
-        // The brush's eight wall dusts are under DD; the soap's four floor dusts then point with
-        // Arrow0 to Arrow3.
+        // The brush's eight wall dusts are under DD; Arrow0 to Arrow3 then move just above the
+        // soap's four floor dusts.
         if (GameObject.Find("DD").transform.childCount == 8 && brush)
         {
             GameObject.Find("Brush").GetComponent<AudioSource>().Stop();
@@ -65,7 +65,10 @@ public class BathRoom : MonoBehaviour
             Destroy(GameObject.Find("Brush").GetComponent<BoxCollider>());
             iTween.MoveTo(GameObject.Find("Brush"), iTween.Hash("x", -6f, "y", -2.4f, "time", 1f, "delay", 0f, "easetype", iTween.EaseType.easeInElastic));
             for (int i = 0; i <= 3; i++)
+            {
                 arrow.Add(i);
+                GameObject.Find("Arrow" + i).transform.position = GameObject.Find("Dust" + (i + 1)).transform.position + new Vector3(0, 0.5f, 0);
+            }
             GameManager.Instance.bathSoap1 = true;
             GameManager.Instance.bathSoap2 = true;
             GameManager.Instance.bathSoap3 = true;

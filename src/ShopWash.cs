@@ -67,8 +67,12 @@ public class ShopWash : MonoBehaviour
             Destroy(GameObject.Find("Soap").GetComponent<DragShop>());
             Destroy(GameObject.Find("Soap").GetComponent<BoxCollider>());
             iTween.MoveTo(GameObject.Find("Soap"), iTween.Hash("x", -6f, "y", -1.2f, "time", 1f, "delay", 0f, "easetype", iTween.EaseType.easeInElastic));
+            // Arrow0 to Arrow2 move just above the brush's dusts Dust4 to Dust6.
             for (int i = 0; i <= 2; i++)
+            {
                 arrows.Add(i);
+                GameObject.Find("Arrow" + i).transform.position = GameObject.Find("Dust" + (i + 4)).transform.position + new Vector3(0, 0.5f, 0);
+            }
             iTween.MoveTo(GameObject.Find("Brush"), iTween.Hash("x", -4.2f, "y", -2.4f, "time", 1f, "delay", 1f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "BrushD", "oncompletetarget", this.gameObject));
             soap = false;
         }

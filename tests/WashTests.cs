@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -42,6 +43,8 @@ public class WashTests : HostTest
         // Held still, the soap does not scrub.
         Play("wait 2.5\ndown Soap\nmove -0.2775 -2.2405 10");
         Assert.True(GameObject.Find("Bubble").GetComponent<ParticleSystem>().isPlaying);
+        Assert.Equal(At("Dust4").position + new Vector3(0, 0.5f, 0), At("Arrow3").position);
+        Assert.Equal(1f, Sprite("Arrow3").color.a);
         float alpha = Sprite("Dust1").color.a;
         Play("wait 1\nup");
         Assert.Equal(alpha, Sprite("Dust1").color.a);
@@ -63,6 +66,13 @@ public class WashTests : HostTest
     }
 
     [Fact]
+    public void NextBtnWaitingOffScreenCannotBePressed()
+    {
+        Play("scene 3\nwait 0.1\ndown NextBtn\nup\nwait 0.1");
+        Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
+    }
+
+    [Fact]
     public void ShopPlaysFromItemsSoapAndBrushToLevelSelect()
     {
         Play("scene 5\nwait 0.1\ndown LrgItem1");
@@ -76,7 +86,10 @@ public class WashTests : HostTest
         Play("wait 1.5");
         Scrub(9, 1, 3);
         Assert.Equal(3, At("DD").childCount);
-        Play("wait 2.5");
+        Play("wait 2.5\ndown Brush");
+        Assert.Equal(At("Dust4").position + new Vector3(0, 0.5f, 0), At("Arrow0").position);
+        Assert.Equal(1f, Sprite("Arrow0").color.a);
+        Play("up");
         Brush("Brush", "Dust", 4, 6);
         Assert.Equal(6, At("DD").childCount);
         NextOpens("Box5");
