@@ -58,7 +58,7 @@ public abstract class HostTest
     protected static void NextOpens(string box)
     {
         Play("wait 3\ndown NextBtn\nup\nwait 0.1");
-        Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(1, Scene);
         Assert.True(GameObject.Find(box).GetComponent<tk2dButton>().enabled);
     }
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
@@ -69,7 +68,7 @@ public class WashTests : HostTest
     public void NextBtnWaitingOffScreenCannotBePressed()
     {
         Play("scene 3\nwait 0.1\ndown NextBtn\nup\nwait 0.1");
-        Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(3, Scene);
     }
 
     [Fact]
