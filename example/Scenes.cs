@@ -56,6 +56,19 @@ public static class Scenes
         box.size = new Vector3(size, size, 1);
     }
 
+    // The two baskets of the first room and the kitchen, each a trigger with the room's catching
+    // script.
+    static void Baskets<T>(float x, float y, float x2, float y2) where T : Component, new()
+    {
+        GameObject baskit = Sprite("Baskit", x, y);
+        Trigger(baskit, 1.5f);
+        baskit.AddComponent<T>();
+        GameObject baskit2 = Sprite("Baskit2", x2, y2);
+        baskit2.AddComponent<Rigidbody>();
+        Trigger(baskit2, 1.5f);
+        baskit2.AddComponent<T>();
+    }
+
     // What every level scene has: the task effects, the up and down sounds and NextBtn, off screen
     // until its controller brings it in.
     static void Level(GameObject controller, float nextY = 0.5290223f)
@@ -134,13 +147,7 @@ public static class Scenes
         new GameObject("AllDusts");
         Row("Wrap", 9, -4.4f, 2.6f, 1.1f, "wraper");
         Row("Obj", 8, -3.85f, 1.4f, 1.1f, "obj");
-        GameObject baskit = Sprite("Baskit", -3.805128f, -2.85f);
-        Trigger(baskit, 1.5f);
-        baskit.AddComponent<CollisionScript>();
-        GameObject baskit2 = Sprite("Baskit2", -6.64f, -1.54785f);
-        baskit2.AddComponent<Rigidbody>();
-        Trigger(baskit2, 1.5f);
-        baskit2.AddComponent<CollisionScript>();
+        Baskets<CollisionScript>(-3.805128f, -2.85f, -6.64f, -1.54785f);
         Sound(Sprite("Brush", -2.315612f, -3.87f));
         room.AddComponent<FirstRoom>();
     }
@@ -171,13 +178,7 @@ public static class Scenes
         for (int i = 1; i <= 8; i++)
             Sprite("Door" + i, doorX[i - 1], -4.2f);
         Row("DoorSet", 8, -3.6f, 0.6f, 0.95f);
-        GameObject baskit = Sprite("Baskit", -3.805128f, -4.27f);
-        Trigger(baskit, 1.5f);
-        baskit.AddComponent<KitchenColl>();
-        GameObject baskit2 = Sprite("Baskit2", -3.704233f, -4.52307f);
-        baskit2.AddComponent<Rigidbody>();
-        Trigger(baskit2, 1.5f);
-        baskit2.AddComponent<KitchenColl>();
+        Baskets<KitchenColl>(-3.805128f, -4.27f, -3.704233f, -4.52307f);
         Sound(Sprite("Brush", -5.69f, -2.579501f));
         kitchen.AddComponent<Kitchen>();
     }
