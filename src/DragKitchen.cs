@@ -99,17 +99,18 @@ public class DragKitchen : MonoBehaviour {
             }
         }
 
-        // These cleaning tests run for any dragged object, not only the brush, so a door or piece
-        // dragged over a rectangle also fades dust. Each number pairs with ArrowN and the
-        // Kitchen.arrow entry.
-        Brush(2.25f, -2.62f, 3.31f, -1.89f, "Dust1", 0);
-        Brush(1.509f, -1.709f, 2.16f, -1.048f, "Dust2", 1);
-        Brush(-0.932f, -1.68f, 0.04f, -1.087f, "Dust3", 2);
-        Brush(-1.418f, -2.759f, -0.436f, -2.253f, "Dust4", 3);
-        Brush(0.14f, -2.86f, 1.068f, -2.315f, "Dust5", 4);
-        Brush(0.816f, 0.609f, 1.744f, 1.056f, "Dust6", 5);
-        Brush(3.51f, -0.078f, 4.691f, 0.945f, "Dust7", 6);
-        Brush(-4.216f, -0.121f, -2.891f, 0.803f, "Dust8", 7);
+        // Only the brush cleans. Each number pairs with ArrowN and the Kitchen.arrow entry.
+        if (gameObject.transform.name == "Brush")
+        {
+            Brush(2.25f, -2.62f, 3.31f, -1.89f, "Dust1", 0);
+            Brush(1.509f, -1.709f, 2.16f, -1.048f, "Dust2", 1);
+            Brush(-0.932f, -1.68f, 0.04f, -1.087f, "Dust3", 2);
+            Brush(-1.418f, -2.759f, -0.436f, -2.253f, "Dust4", 3);
+            Brush(0.14f, -2.86f, 1.068f, -2.315f, "Dust5", 4);
+            Brush(0.816f, 0.609f, 1.744f, 1.056f, "Dust6", 5);
+            Brush(3.51f, -0.078f, 4.691f, 0.945f, "Dust7", 6);
+            Brush(-4.216f, -0.121f, -2.891f, 0.803f, "Dust8", 7);
+        }
 
         if ((ActionMoveEvent != null))
         {

@@ -156,8 +156,8 @@ public class Kitchen : MonoBehaviour
     }
     void nextScene()
     {
-        // Moves on by setting Level4, which skips Level3. Scene 1 decides which room to show from
-        // these flags.
+        // The kitchen is level 3, so Level4 opens the next box. Scene 1 decides which boxes open
+        // from these flags.
         GameManager.Instance.Level4 = true;
         SceneManager.LoadScene(1);
     }

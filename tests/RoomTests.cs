@@ -77,6 +77,8 @@ public class RoomTests : HostTest
         Play("move -3.45 0.6 20\nup");
         Assert.Equal(new Vector3(-2.11176f, -2.12f, 0), At("Door1").position);
         Assert.Equal(0f, Sprite("DoorSet1").color.a);
+        // The door passed over Dust8's rectangle; only the brush cleans.
+        Assert.Equal(1f, Sprite("Dust8").color.a);
         Assert.Equal(0, At("Bg").childCount);
     }
 }
