@@ -291,7 +291,7 @@ public class DragBath : MonoBehaviour {
                             if (Flagb % 8 == 0)
                             {
                                 counter++;
-                                GameObject goPrefabaInstantiation = Instantiate(GameObject.Find(bubbles), new Vector3(position.x, position.y, 0f), Quaternion.identity) as GameObject;
+                                GameObject goPrefabaInstantiation = Instantiate(GameObject.Find(bubbles), new Vector3(position.x, position.y, 0f), Quaternion.identity);
                                 // The counter gives each clone a unique name "bblN" so it can be
                                 // found and parented under "RemBubble".
                                 goPrefabaInstantiation.name = "bbl" + counter;

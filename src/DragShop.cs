@@ -621,7 +621,7 @@ public class DragShop : MonoBehaviour
 							
 							counter++;
 							
-							GameObject go = Instantiate(GameObject.Find(bubbles),new Vector3(position.x,position.y,0),Quaternion.identity) as GameObject;
+							GameObject go = Instantiate(GameObject.Find(bubbles),new Vector3(position.x,position.y,0),Quaternion.identity);
 							
 							go.name = "bbl"+counter;
 							
