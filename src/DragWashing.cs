@@ -78,9 +78,6 @@ public class DragWashing : MonoBehaviour {
 			
 	
 
-			// SortingOrder is set twice in a row; one assignment is enough for the effect.
-			GetComponent<tk2dSprite> ().SortingOrder = 50;
-			
 			GetComponent<tk2dSprite> ().SortingOrder = 50;
 			
 			Destroy (gameObject.GetComponent<ScaleBtnEffect> ());
