@@ -26,9 +26,9 @@ public class MainMenu : MonoBehaviour {
 
     public void StartMenuObjects()
     {
-        iTween.MoveTo(GameObject.Find("Title"), iTween.Hash("x", -2.91f, "y", 0.55f, "time", 0.5f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutElastic,"oncomplete","BtsnsM","oncompletetarget",this.gameObject));
+        iTween.MoveTo(GameObject.Find("Title"), iTween.Hash("x", -2.91f, "y", 0.55f, "time", 0.5f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutElastic,"oncomplete","ButtonsM","oncompletetarget",this.gameObject));
     }
-    void BtsnsM()
+    void ButtonsM()
     {
         iTween.MoveTo(GameObject.Find("PlayBtn"), iTween.Hash("x", -0.6921786f, "y", -0.4f, "time", 0.5f, "delay", 0.0f, "easetype", iTween.EaseType.easeOutElastic));
         iTween.MoveTo(GameObject.Find("RateBtn"), iTween.Hash("x", -0.6921786f, "y", -1.27f, "time", 0.5f, "delay", 0.1f, "easetype", iTween.EaseType.easeOutElastic));
